@@ -1,0 +1,10 @@
+// The part of App that its XAML would give.
+namespace Calnovex
+{
+    public partial class App
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}
