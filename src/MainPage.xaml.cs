@@ -107,8 +107,8 @@ namespace Calnovex
             if (eventObj.GetProperty("detail") != null)
                 delta = (double)eventObj.GetProperty("detail");
 
-            else if (eventObj.GetProperty("wheelDelta") != null)
-                delta = (double)eventObj.GetProperty("wheelDelta");
+            if (delta == 0 && eventObj.GetProperty("wheelDelta") != null)
+                delta = -(double)eventObj.GetProperty("wheelDelta");
 
             delta = Math.Sign(delta);
             moveIndex(delta > 0 ? 1 : -1);

@@ -24,7 +24,7 @@ public static class Host
         return Act("");
     }
 
-    // click, or window EVENT NAME=VALUE or document EVENT NAME=VALUE; any other line does nothing.
+    // click, or window or document, EVENT and one or more NAME=VALUE; any other line does nothing.
     public static string Act(string action)
     {
         UserControl page = (UserControl)Application.Current.RootVisual;
@@ -32,15 +32,18 @@ public static class Host
         Deployment.Current.Dispatcher.BeginInvoke(delegate
         {
             HtmlObject target = words[0] == "window" ? HtmlPage.Window : words[0] == "document" ? HtmlPage.Document : null;
-            string[] property = words[words.Length - 1].Split('=', 2);
+            string[] properties = words[words.Length - 1].Split(' ');
             if (action == "click")
             {
                 page.Content.OnMouseLeftButtonDown();
             }
-            else if (target != null && words.Length == 3 && property.Length == 2 && target.Handlers.TryGetValue(words[1], out EventHandler<HtmlEventArgs> handlers))
+            else if (target != null && words.Length == 3 && properties.All(pair => pair.Contains('=')) && target.Handlers.TryGetValue(words[1], out EventHandler<HtmlEventArgs> handlers))
             {
                 ScriptObject eventObject = new ScriptObject();
-                eventObject.Properties[property[0]] = double.TryParse(property[1], CultureInfo.InvariantCulture, out double number) ? number : property[1];
+                foreach (string[] property in properties.Select(pair => pair.Split('=', 2)))
+                {
+                    eventObject.Properties[property[0]] = double.TryParse(property[1], CultureInfo.InvariantCulture, out double number) ? number : property[1];
+                }
                 handlers(target, new HtmlEventArgs { EventObject = eventObject });
             }
         });

@@ -41,8 +41,9 @@ namespace Calnovex.Tests
             Host.Start();
 
             Assert.StartsWith("images/ep2.png left 300 top 40 z 0", Host.Act("window DOMMouseScroll detail=3").Split('\n')[1]);
-            Assert.StartsWith(Ep1InFront, Host.Act("document onmousewheel wheelDelta=-120"));
-            Assert.StartsWith(Ep1InFront, Host.Act("window onmousewheel wheelDelta=-120"));
+            Assert.StartsWith(Ep1InFront, Host.Act("document onmousewheel wheelDelta=120"));
+            Assert.StartsWith(Ep1InFront, Host.Act("window onmousewheel wheelDelta=120"));
+            Assert.StartsWith("images/ep2.png left 300 top 40 z 0", Host.Act("window onmousewheel detail=0 wheelDelta=-120").Split('\n')[1]);
         }
 
         [Fact]
