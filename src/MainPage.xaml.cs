@@ -39,10 +39,8 @@ namespace Calnovex
         {
             for (int i = 0; i < ALBUMS.Length; i++)
             {   
-                string file = ALBUMS[i];
-
                 Image img = new Image();
-                img.Source = new BitmapImage(new Uri(file, UriKind.Relative));
+                img.Source = new BitmapImage(new Uri(ALBUMS[i], UriKind.Relative));
                 LayoutRoot.Children.Add(img);
                 setImage(img, i);
 
@@ -128,8 +126,7 @@ namespace Calnovex
         {
             for (int i = 0; i < IMAGE.Count; i++)
             {
-                Image img = IMAGE[i];
-                setImage(img, i);
+                setImage(IMAGE[i], i);
             }
             // CURRENT takes TARGET only after the redraw, so a move shows on the next tick as a
             // jump rather than an animation.
