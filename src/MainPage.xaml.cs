@@ -19,7 +19,7 @@ namespace Calnovex
         private string[] ALBUMS = { "images/ep1.png", "images/ep2.png", "images/ep3.png", "images/ep4.png", "images/ep5.png", "images/ep6.png", "images/ep7.png", "images/ep8.png", "images/ep9.png" };
         private double CURRENT = 0;
         private double TARGET = 0;
-        private List<Image> IMAGE = new List<Image>();
+        private List<Image> IMAGES = new List<Image>();
         private DispatcherTimer TIMER = new DispatcherTimer();
         
 
@@ -44,7 +44,7 @@ namespace Calnovex
                 LayoutRoot.Children.Add(img);
                 setImage(img, i);
 
-                IMAGE.Add(img);
+                IMAGES.Add(img);
             }
         }
 
@@ -118,15 +118,15 @@ namespace Calnovex
             // either end do nothing.
             TARGET = TARGET + value;
             TARGET = Math.Max(0, TARGET);
-            TARGET = Math.Min(IMAGE.Count - 1, TARGET);
+            TARGET = Math.Min(IMAGES.Count - 1, TARGET);
         }
 
 
         private void timerTick(object sender, EventArgs e)
         {
-            for (int i = 0; i < IMAGE.Count; i++)
+            for (int i = 0; i < IMAGES.Count; i++)
             {
-                setImage(IMAGE[i], i);
+                setImage(IMAGES[i], i);
             }
             // CURRENT takes TARGET only after the redraw, so a move shows on the next tick as a
             // jump rather than an animation.
